@@ -6,6 +6,7 @@ using System.Collections.Generic;
 public partial class GameManager : MonoBehaviour {
     [Header("Debug Settings")]
     public bool debugEnabled;
+    public GameObject debugOptions;
 
     [Header("Floors")]
     public Floor[] floor = new Floor[21];               
@@ -435,5 +436,9 @@ public partial class GameManager : MonoBehaviour {
     /// </summary>
     public virtual IEnumerator Start() {
         yield return null;
+    }
+
+    public virtual void EnableDebugOptions(bool enable) {
+        NGUITools.SetActive(debugOptions, enable);
     }
 }
