@@ -8,12 +8,16 @@ using System.Collections.Generic;
 /// printing each change it sees.
 /// </summary>
 public static class Program {
+    public static readonly string[] hudNames = { "HUD_Currency", "HUD_PeopleButton", "HUD_ShopButton", "HUD_StatsButton", "HUD_GameButton", "HUD_GameCenterButton" };
+
     public static GameManager BuildScene(bool debug) {
         Engine.NewScene();
         new GameObject("Music").AddComponent<AudioSource>();
         new GameObject("GameMenu_MusicVolume").AddComponent<UISlider>();
         new GameObject("LoadingScreen_Background");
         new GameObject("LoadingScreen_Label").AddComponent<UILabel>();
+        //The HUD stands active, covered by the loading screen
+        foreach (string name in hudNames) { new GameObject(name); }
         GameObject managerObject = new GameObject("GameManager");
         managerObject.AddComponent<AudioSource>();
         GameManager manager = managerObject.AddComponent<GameManager>();
@@ -51,6 +55,10 @@ public static class Program {
             { "Music mute", () => music.mute },
             { "GameManager audio mute", () => manager.audio.mute },
         };
+        foreach (string name in hudNames) {
+            GameObject hud = GameObject.Find(name);
+            watched[name + " active"] = () => hud.activeSelf;
+        }
         Dictionary<string, object> seen = new Dictionary<string, object>();
         Action printChanges = () => {
             foreach (KeyValuePair<string, Func<object>> pair in watched) {

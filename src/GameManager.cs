@@ -378,8 +378,8 @@ public partial class GameManager : MonoBehaviour {
         //Independent of GUI GameObject
         music = (AudioSource)GameObject.Find("Music").GetComponent(typeof(AudioSource));
         musicVolumeSlider = (UISlider)GameObject.Find("GameMenu_MusicVolume").GetComponent(typeof(UISlider));
-        // Both the music source and this object's own audio are muted during loading; nothing
-        // shown here unmutes them.
+        // Both the music source and this object's own audio are muted during loading;
+        // LoadScreenTimer unmutes them when the loading screen goes.
         music.mute = true;
         audio.mute = true;
         // Caps rendering at 60 frames per second.
@@ -416,14 +416,15 @@ public partial class GameManager : MonoBehaviour {
         // Hides the label as well, since the loop can end right after it was switched back on.
         NGUITools.SetActive(loadingScreenLabel.gameObject, false);
         NGUITools.SetActive(loadingScreenBackground, false);
-        // These HUD objects are never assigned in Awake, so they must be set before the loop ends
-        // or SetActive receives null references.
+        // These HUD objects are taken hold of in Start, before it sets doneLoading.
         NGUITools.SetActive(hudCurrency, true);
         NGUITools.SetActive(peopleButton, true);
         NGUITools.SetActive(shopButton, true);
         NGUITools.SetActive(statsButton, true);
         NGUITools.SetActive(gameButton, true);
         NGUITools.SetActive(gameCenterButton, true);
+        music.mute = false;
+        audio.mute = false;
         // The mask goes down last, after the HUD is shown, so no menu input gets through while the
         // screen is still being set up.
         NGUITools.SetActive(menuMask, false);
@@ -435,7 +436,15 @@ public partial class GameManager : MonoBehaviour {
     /// frames.
     /// </summary>
     public virtual IEnumerator Start() {
+        //HUD
+        hudCurrency = GameObject.Find("HUD_Currency");
+        peopleButton = GameObject.Find("HUD_PeopleButton");
+        shopButton = GameObject.Find("HUD_ShopButton");
+        statsButton = GameObject.Find("HUD_StatsButton");
+        gameButton = GameObject.Find("HUD_GameButton");
+        gameCenterButton = GameObject.Find("HUD_GameCenterButton");
         yield return null;
+        doneLoading = true;
     }
 
     public virtual void EnableDebugOptions(bool enable) {
